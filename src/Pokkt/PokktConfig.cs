@@ -273,7 +273,7 @@ public class PokktConfig
 			public void setBirthday (string birthday)
 			{
 				this.birthday = birthday;
-				PokktNativeExtension.PerformOperation (PokktOperations.SetBirthday, string.Empty);
+				PokktNativeExtension.PerformOperation (PokktOperations.SetBirthday, birthday);
 			}
 
 			public string getMaritalStatus ()
