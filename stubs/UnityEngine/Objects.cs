@@ -42,18 +42,18 @@ namespace UnityEngine
 		{
 			if (!obj)
 				return;
-			obj.destroyed = true;
 			GameObject go = obj as GameObject;
 			if (go != null) {
 				Engine.objects.Remove (go);
-				foreach (Component c in go.components)
-					c.destroyed = true;
 				foreach (GameObject child in Engine.objects.ToArray ())
 					if (child.transform.parent == go.transform)
 						Destroy (child);
+				foreach (Component c in go.components)
+					c.destroyed = true;
 			} else if (obj is Component) {
 				((Component)obj).gameObject.components.Remove ((Component)obj);
 			}
+			obj.destroyed = true;
 		}
 
 		public static void DestroyObject (Object obj)
