@@ -677,6 +677,7 @@ using Pokkt;
 
 
 			if (col.gameObject.tag == "MapTrigger") {
+				updateMap ();
 				trackDistanceCounter++;
 			}
 
