@@ -28,12 +28,15 @@ public abstract class HostTest : IDisposable
 		return output.ToString ().Substring (from);
 	}
 
-	// Runs frames until the condition holds, for at most ten seconds.
-	protected void Until (Func<bool> condition)
+	// Runs frames until the condition holds of the game and what they printed, for at most ten
+	// seconds; returns what they printed.
+	protected string Until (Func<string, bool> condition)
 	{
-		for (int i = 0; i < 100 && !condition (); i++)
-			Run ("wait 0.1");
-		Assert.True (condition ());
+		string printed = string.Empty;
+		for (int i = 0; i < 100 && !condition (printed); i++)
+			printed += Run ("wait 0.1");
+		Assert.True (condition (printed));
+		return printed;
 	}
 
 	protected static GameMaster_singleton GM { get { return GameMaster_singleton.GM; } }

@@ -43,7 +43,7 @@ public class MenuTests : HostTest
 	[Fact]
 	public void LeaderboardDownloadFillsTheListsAndMyRow ()
 	{
-		Until (() => GM.MyRank != string.Empty);
+		Until (_ => GM.MyRank != string.Empty);
 		Assert.Equal (10, GM.nameArray.Count);
 		Assert.Equal (new [] { "Asha", "asha@example.com", "1480" }, new [] { GM.nameArray [0], GM.emailArray [0], GM.scoreArray [0] });
 		Assert.Equal ("Vikram", GM.nameArray [9]);
@@ -57,10 +57,7 @@ public class MenuTests : HostTest
 		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:9");
 		try {
 			GM.nameArray.Add ("Before");
-			string printed = "";
-			for (int i = 0; i < 50 && !printed.Contains ("Fail Whale"); i++)
-				printed += Run ("wait 0.1");
-			Assert.Contains ("error: Fail Whale!", printed);
+			Assert.Contains ("error: Fail Whale!", Until (printed => printed.Contains ("Fail Whale")));
 			Assert.Equal (new [] { "Before" }, GM.nameArray);
 			Assert.Equal ("", GM.MyName);
 		} finally {
@@ -146,7 +143,7 @@ public class MenuTests : HostTest
 	[Fact]
 	public void LeaderboardScreenListsTheTopTenAndHighlightsMine ()
 	{
-		Until (() => GM.MyRank != string.Empty);
+		Until (_ => GM.MyRank != string.Empty);
 		Run ("click MenuLeaderBoardClicked", "wait 0.1");
 		Assert.Equal (new [] { "Asha", "1480", "Vikram", "540" }, new [] { TextOf ("player1"), TextOf ("playerSc1"), TextOf ("player10"), TextOf ("playerSc10") });
 		Assert.Equal (new [] { "Ann", "1105", "5" }, new [] { TextOf ("MyName"), TextOf ("MyScore"), TextOf ("MyRank") });
@@ -166,20 +163,20 @@ public class MenuTests : HostTest
 
 		Run ("press up");
 		Assert.Equal (2, help.CuurentScreenNo);
-		Until (() => help.isMovementDone);
+		Until (_ => help.isMovementDone);
 		Assert.InRange (GameObject.Find ("InstScreen").transform.position.x, -830, -800);
 		Assert.True (Shown ("Select2") && !Shown ("Select1") && Shown ("UnSelect1"));
 
 		Run ("swipe left");
-		Until (() => help.isMovementDone);
+		Until (_ => help.isMovementDone);
 		Run ("press up", "swipe left");
 		Assert.Equal (3, help.CuurentScreenNo);
 		Assert.True (help.isMovementDone);
 
 		Run ("swipe right");
-		Until (() => help.isMovementDone);
+		Until (_ => help.isMovementDone);
 		Run ("press down");
-		Until (() => help.isMovementDone);
+		Until (_ => help.isMovementDone);
 		Run ("press down", "swipe right");
 		Assert.Equal (1, help.CuurentScreenNo);
 		Assert.True (Shown ("Select1"));
@@ -211,7 +208,7 @@ public class NoSignInTests : HostTest
 	[Fact]
 	public void LeaderboardScreenWithNoNameOfMineShowsNothingOfMine ()
 	{
-		Until (() => GM.nameArray.Count == 10);
+		Until (_ => GM.nameArray.Count == 10);
 		Run ("click MenuLeaderBoardClicked", "wait 0.1");
 		Assert.Equal ("Asha", TextOf ("player1"));
 		Assert.Equal (new [] { "", "", "" }, new [] { TextOf ("MyName"), TextOf ("MyScore"), TextOf ("MyRank") });
