@@ -150,6 +150,8 @@ public class InstructionScript : MonoBehaviour {
 				isMovementDone = true;
 				isSwipeLeft = false;
 				isupclicked = false;
+				TargetPos.x = ActualPos.x - movementDistance;
+				InstScreen.transform.position = TargetPos;
 				ActualPos = InstScreen.transform.position;
 			}
 		}
@@ -163,6 +165,8 @@ public class InstructionScript : MonoBehaviour {
 				isMovementDone = true;
 				isSwipeRight = false;
 				isDownClicked = false;
+				TargetPos.x = ActualPos.x + movementDistance;
+				InstScreen.transform.position = TargetPos;
 				ActualPos = InstScreen.transform.position;
 			}
 		}

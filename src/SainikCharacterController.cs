@@ -270,7 +270,7 @@ using Pokkt;
 
 				if (isDie) {
 					MagnetIndicator.GetComponent<Image> ().enabled = true;
-					yield return false; 
+					yield break; 
 				}
 							
 
@@ -295,7 +295,7 @@ using Pokkt;
 
 				if (isDie) {
 					immuneIndicator.GetComponent<Image> ().enabled = true;
-					yield return false; 
+					yield break; 
 				}
 
 			}	
@@ -552,7 +552,7 @@ using Pokkt;
 				}
 
 				if (Input.touchCount > 0) {
-					GameMaster_singleton.GM.GameState = "PauseState";
+					GameMaster_singleton.GM.GameState = "IngameState";
 					Touch touch = Input.touches [0];
                 
 					switch (touch.phase) {
@@ -985,6 +985,7 @@ using Pokkt;
 		startGame = true;
 		dieValue = 0;
 		speed = 10f;
+		isTriggerForDie = false;
 		
 		animator.SetBool ("DieTrigger", true);
 		animator.SetBool ("IsDeadOne", false);

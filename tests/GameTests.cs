@@ -111,6 +111,8 @@ public class GameTests : HostTest
 		Assert.False (Shown ("Blackbackground"));
 		Assert.Equal ("IngameState", GM.GameState);
 		Assert.Equal (10, player.playerBody.velocity.x);
+		Run ("press up", "wait 0.3");
+		Assert.Equal (new Vector2 (3.5f, 2.5f), player.GetComponent<BoxCollider2D> ().size);
 
 		string printed = Run ("hit Coins", "hit Obstacles", "event PrintFloat 2", "event PrintFloat 6");
 		Assert.False (Shown ("Blackbackground"));
@@ -142,7 +144,7 @@ public class GameTests : HostTest
 		Assert.Equal (0, Time.timeScale);
 
 		Time.timeScale = 1;
-		Assert.Contains ("level 5 added", Run ("press escape"));
+		Assert.Contains ("level 5 added", Run ("swipe up", "press escape"));
 		Assert.Equal (0, Time.timeScale);
 
 		Time.timeScale = 1;
