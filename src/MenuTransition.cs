@@ -136,8 +136,8 @@ public class MenuTransition : MonoBehaviour {
 		IDictionary dataDict = (IDictionary)RespDict ["data"];
 		
 		object first = null;
-		foreach (var o1 in RespDict.Values) {
-			first = o1;
+		foreach (var value in RespDict.Values) {
+			first = value;
 			break;
 		}
 		string responseStatus = first.ToString ();

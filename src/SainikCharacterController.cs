@@ -57,10 +57,10 @@ using Pokkt;
 
 		public bool isGamePause;
 		public float timeTofade;
-		private SpriteRenderer test1;
-		private SpriteRenderer test2;
-		private SpriteRenderer test3;
-		private SpriteRenderer test4;
+		private SpriteRenderer countDown3Renderer;
+		private SpriteRenderer countDown2Renderer;
+		private SpriteRenderer countDown1Renderer;
+		private SpriteRenderer countDownGoRenderer;
 
 
 		public Rigidbody2D playerBody;
@@ -160,19 +160,19 @@ using Pokkt;
 			scaleSpeed = 0.2f;
 			targetScale = 1.6f;
 			timeTofade = 25f;
-			test1 = countDown3.GetComponent<SpriteRenderer> ();
-			test2 = countDown2.GetComponent<SpriteRenderer> ();
-			test3 = countDown1.GetComponent<SpriteRenderer> ();
-			test4 = countDownGo.GetComponent<SpriteRenderer> ();
+			countDown3Renderer = countDown3.GetComponent<SpriteRenderer> ();
+			countDown2Renderer = countDown2.GetComponent<SpriteRenderer> ();
+			countDown1Renderer = countDown1.GetComponent<SpriteRenderer> ();
+			countDownGoRenderer = countDownGo.GetComponent<SpriteRenderer> ();
 
-			alphaOne = test1.color.a;
-			alphaTwo = test2.color.a;
-			alphaThree = test3.color.a;
-			alphaFour = test4.color.a;
+			alphaOne = countDown3Renderer.color.a;
+			alphaTwo = countDown2Renderer.color.a;
+			alphaThree = countDown1Renderer.color.a;
+			alphaFour = countDownGoRenderer.color.a;
 
-			Vector2 sainiPosition3 = test1.transform.position;
-			sainiPosition3.y = 0f ; 
-			test1.transform.position = sainiPosition3;   
+			Vector2 countDownPosition = countDown3Renderer.transform.position;
+			countDownPosition.y = 0f ; 
+			countDown3Renderer.transform.position = countDownPosition;   
 
 			ShowMagnetCircularTimer ();
 			ShowImmuneCircularTimer ();
@@ -262,7 +262,7 @@ using Pokkt;
 			StartCoroutine (DoBlinksMagnet (numBlinks, 0.2f, RedCircle, MagnetIndicator)); 
 		}
 
-		IEnumerator DoBlinksMagnet (int numBlinks, float seconds, GameObject spriteren, GameObject MagnetIndicator)
+		IEnumerator DoBlinksMagnet (int numBlinks, float seconds, GameObject RedCircle, GameObject MagnetIndicator)
 		{
 			for (int i = 0; i < numBlinks; i++) {				
 				MagnetIndicator.GetComponent<Image> ().enabled = !MagnetIndicator.GetComponent<Image> ().enabled;
@@ -276,7 +276,7 @@ using Pokkt;
 
 			}	
 
-			spriteren.GetComponent<Image> ().enabled = true;
+			RedCircle.GetComponent<Image> ().enabled = true;
 			MagnetIndicator.GetComponent<Image> ().enabled = true;
 			
 		}
@@ -286,10 +286,10 @@ using Pokkt;
 			StartCoroutine (DoBlinksImmune (numBlinks, 0.2f, RedCircle, immuneIndicator)); 
 		}
 
-		IEnumerator DoBlinksImmune (int numBlinks, float seconds, GameObject spriteren, GameObject immuneIndicator)
+		IEnumerator DoBlinksImmune (int numBlinks, float seconds, GameObject RedCircle, GameObject immuneIndicator)
 		{
 			for (int i = 0; i < numBlinks; i++) {
-				spriteren.GetComponent<Image> ().enabled = !spriteren.GetComponent<Image> ().enabled;
+				RedCircle.GetComponent<Image> ().enabled = !RedCircle.GetComponent<Image> ().enabled;
 				immuneIndicator.GetComponent<Image> ().enabled = !immuneIndicator.GetComponent<Image> ().enabled;
 				yield return new WaitForSeconds (seconds);
 
@@ -419,67 +419,67 @@ using Pokkt;
 			if (startFirst) {			
 			
 				Color c = new Color (1f, 1f, 1f, (alphaOne -= alphaOne * 0.01f));
-				test1.color = c;
-				test1.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
+				countDown3Renderer.color = c;
+				countDown3Renderer.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
 
-				if (test1.transform.localScale.x > targetScale) {
+				if (countDown3Renderer.transform.localScale.x > targetScale) {
 					startFirst = false;	
 					startSecond = true;
-					Destroy (test1);
+					Destroy (countDown3Renderer);
 				}
 		
 			}
 
 			if (startSecond) {
-				Vector2 sainiPosition3 = test2.transform.position;
-				sainiPosition3.y = 0f ; 
-				test2.transform.position = sainiPosition3;   
+				Vector2 countDownPosition = countDown2Renderer.transform.position;
+				countDownPosition.y = 0f ; 
+				countDown2Renderer.transform.position = countDownPosition;   
 
 				Color c = new Color (1f, 1f, 1f, (alphaTwo -= alphaTwo * 0.01f));
-				test2.color = c;
-				test2.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
+				countDown2Renderer.color = c;
+				countDown2Renderer.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
 
-				if (test2.transform.localScale.x > targetScale) {
+				if (countDown2Renderer.transform.localScale.x > targetScale) {
 					startSecond = false;	
 					startThird = true;
-					Destroy (test2);
+					Destroy (countDown2Renderer);
 				}
 
 			}
 	
 
 			if (startThird) {
-				Vector2 sainiPosition3 = test3.transform.position;
-				sainiPosition3.y = 0f ; 
-				test3.transform.position = sainiPosition3;              
+				Vector2 countDownPosition = countDown1Renderer.transform.position;
+				countDownPosition.y = 0f ; 
+				countDown1Renderer.transform.position = countDownPosition;              
 				Color c = new Color (1f, 1f, 1f, (alphaThree -= alphaThree * 0.01f));
 				
-				test3.color = c;
-				test3.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
+				countDown1Renderer.color = c;
+				countDown1Renderer.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
 				
-				if (test3.transform.localScale.x > targetScale) {
+				if (countDown1Renderer.transform.localScale.x > targetScale) {
 					startThird = false;	
 					StartGo = true;
-					Destroy (test3);
+					Destroy (countDown1Renderer);
 				}
 				
 
 			}
 
 			if (StartGo) {
-				Vector2 sainiPosition3 = test4.transform.position;
-				sainiPosition3.y = 0f ; 
-				test4.transform.position = sainiPosition3;
+				Vector2 countDownPosition = countDownGoRenderer.transform.position;
+				countDownPosition.y = 0f ; 
+				countDownGoRenderer.transform.position = countDownPosition;
 
 				Color c = new Color (1f, 1f, 1f, (alphaFour -= alphaFour * 0.01f));
 				
-				test4.color = c;
-				test4.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
+				countDownGoRenderer.color = c;
+				countDownGoRenderer.transform.localScale += Vector3.one * Time.deltaTime * scaleSpeed * 7;
 				
-				if (test4.transform.localScale.x > targetScale) {
+				if (countDownGoRenderer.transform.localScale.x > targetScale) {
 					StartGo = false;	
 				
-					Destroy (test4);
+					Destroy (countDownGoRenderer);
 					isStartDistanceMeterNow = true;
 				}
 
@@ -751,10 +751,10 @@ using Pokkt;
 		void OnGUI ()
 		{
 			if (showCountdown) {
-				GUIStyle fontSize = new GUIStyle ();
-				fontSize.fontSize = 60;
-				fontSize.fontStyle = FontStyle.Bold;			
-				fontSize.normal.textColor = Color.cyan;
+				GUIStyle style = new GUIStyle ();
+				style.fontSize = 60;
+				style.fontStyle = FontStyle.Bold;			
+				style.normal.textColor = Color.cyan;
 			}
 	   
 		}
@@ -762,10 +762,10 @@ using Pokkt;
 
 		void DisplayCoinsCount ()
 		{
-			GUIStyle fontSize = new GUIStyle ();
-			fontSize.fontSize = 30;
-			fontSize.fontStyle = FontStyle.Bold;
-			fontSize.normal.textColor = Color.yellow;
+			GUIStyle style = new GUIStyle ();
+			style.fontSize = 30;
+			style.fontStyle = FontStyle.Bold;
+			style.normal.textColor = Color.yellow;
 		}
 
 		void DisplayRestartButton ()
@@ -922,17 +922,17 @@ using Pokkt;
 		
 		if(trackDistanceCounter<=29){
 			
-			Vector2 sainiPosition = mapTrigger.transform.position;
-			sainiPosition.x = mapMultiplier + mapTrigger.transform.position.x;        
-			mapTrigger.transform.position = sainiPosition;     	
+			Vector2 mapTriggerPosition = mapTrigger.transform.position;
+			mapTriggerPosition.x = mapMultiplier + mapTrigger.transform.position.x;        
+			mapTrigger.transform.position = mapTriggerPosition;     	
 			
 				  
 			
 			GameObject trackBarWithmask = GameObject.Find ("BarBackground");			
-			RectTransform newChildImageTransform = trackBarWithmask.GetComponent<RectTransform>();
+			RectTransform barBackgroundTransform = trackBarWithmask.GetComponent<RectTransform>();
 			
 			GameObject childImage = new GameObject ("AMapImage");
-			childImage.transform.SetParent (newChildImageTransform.transform);
+			childImage.transform.SetParent (barBackgroundTransform.transform);
 			RectTransform rtrChildImage = childImage.AddComponent<RectTransform> ();
 			rtrChildImage.anchorMin = new Vector2 (0.5f, 1);
 			rtrChildImage.anchorMax = new Vector2 (0.5f, 1);
