@@ -89,53 +89,43 @@ public class LeaderboardSceneTransitions : MonoBehaviour {
 					PlayerPrefs.Save();
 					switch (i) {
 					case 0:
-						Image img1 = Highlighter1.GetComponent<Image> ();
-						img1.enabled = true;
+						Highlighter1.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 1:
-						Image img2 = Highlighter2.GetComponent<Image> ();
-						img2.enabled = true;
+						Highlighter2.GetComponent<Image> ().enabled = true;
 						break;
 
 					case 2:
-						Image img3 = Highlighter3.GetComponent<Image> ();
-						img3.enabled = true;
+						Highlighter3.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 3:
-						Image img4 = Highlighter4.GetComponent<Image> ();
-						img4.enabled = true;
+						Highlighter4.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 4:
-						Image img5 = Highlighter5.GetComponent<Image> ();
-						img5.enabled = true;
+						Highlighter5.GetComponent<Image> ().enabled = true;
 						break;
 
 					case 5:
-						Image img6 = Highlighter6.GetComponent<Image> ();
-						img6.enabled = true;
+						Highlighter6.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 6:
-						Image img7 = Highlighter7.GetComponent<Image> ();
-						img7.enabled = true;
+						Highlighter7.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 7:
-						Image img8 = Highlighter8.GetComponent<Image> ();
-						img8.enabled = true;
+						Highlighter8.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 8:
-						Image img9 = Highlighter9.GetComponent<Image> ();
-						img9.enabled = true;
+						Highlighter9.GetComponent<Image> ().enabled = true;
 						break;
 						
 					case 9:
-						Image img10 = Highlighter10.GetComponent<Image> ();
-						img10.enabled = true;
+						Highlighter10.GetComponent<Image> ().enabled = true;
 						break;
 					}
 				}

@@ -857,11 +857,9 @@ using Pokkt;
 		YesBtnImage.enabled = true;
 		NoBtnImage.enabled = true;
 		
-		Image YesBtnImageTest = YesBtn.GetComponent<Image> ();
-		YesBtnImageTest.enabled = true;
+		YesBtn.GetComponent<Image> ().enabled = true;
 		
-		Image NoBtnImageTest = NoBtn.GetComponent<Image> ();
-		NoBtnImageTest.enabled = true;
+		NoBtn.GetComponent<Image> ().enabled = true;
 	}
 
 	public void YesBtnClicked(){
@@ -907,11 +905,9 @@ using Pokkt;
 			YesBtnImage.enabled = false;
 			NoBtnImage.enabled = false;
 			
-			Image YesBtnImageTest = YesBtn.GetComponent<Image> ();
-			YesBtnImageTest.enabled = false;
+			YesBtn.GetComponent<Image> ().enabled = false;
 			
-			Image NoBtnImageTest = NoBtn.GetComponent<Image> ();
-			NoBtnImageTest.enabled = false;
+			NoBtn.GetComponent<Image> ().enabled = false;
 			
 			addGameOverScene ();
 			GameMaster_singleton.GM.googleAnalytics.LogEvent ("Watch video POP-UP", "Button-NO-Clicked", "Watch video", 0);
@@ -1013,11 +1009,9 @@ using Pokkt;
 		GameObject.DestroyObject (playerHitObstacle);
 		Debug.Log ("after playerHitObstacle destoy ");
 		
-		Image YesBtnImageTest = YesBtn.GetComponent<Image> ();
-		YesBtnImageTest.enabled = false;
+		YesBtn.GetComponent<Image> ().enabled = false;
 		
-		Image NoBtnImageTest = NoBtn.GetComponent<Image> ();
-		NoBtnImageTest.enabled = false;
+		NoBtn.GetComponent<Image> ().enabled = false;
 	}
 
 
